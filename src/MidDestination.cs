@@ -1,0 +1,36 @@
+using UnityEngine;
+
+public class MidDestination : MonoBehaviour {
+	public GameObject nextDestination;
+	ArrowManager mArrowManager;
+	DistanceManager1 mdistanceManager;
+	// Use this for initialization
+	void Start () {
+		mArrowManager = FindObjectOfType<ArrowManager> ();
+		mdistanceManager = FindObjectOfType<DistanceManager1> ();
+	}
+	void OnTriggerEnter(Collider car){
+		if (car.transform.CompareTag ("Player")) {
+			mdistanceManager.UpdateTargetDestination ();
+			// Show and point at the next target before the parent object is destroyed.
+			nextDestination.SetActive (true);
+			this.transform.GetComponent<MapMarker> ().isActive = false;
+			// Retagged so this marker can never count as "Destination".
+			this.gameObject.tag = "mid";
+            mArrowManager.FinishLine = nextDestination;
+            Destroy(this.transform.parent.gameObject);
+
+        }
+	}
+	void OnCollisionEnter(Collision car){
+		if (car.transform.CompareTag ("Player")) {
+			mdistanceManager.UpdateTargetDestination ();
+			
+			nextDestination.SetActive (true);
+			this.transform.GetComponent<MapMarker> ().isActive = false;
+			this.gameObject.tag = "mid";
+			mArrowManager.FinishLine = nextDestination;
+            Destroy(this.transform.parent.gameObject);
+        }
+	}
+}
