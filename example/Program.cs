@@ -1,18 +1,49 @@
 // Starts the game as the engine would: registers the scenes in build order, loads scene 0 and plays a
-// short scripted session of a player's taps, printing each scene that loads.
+// short scripted session of a player's taps (calling the handlers, as the buttons do), printing each
+// scene that loads and what it shows.
+using System;
+using System.Linq;
 using UnityEngine;
+using UnityEngine.UI;
 
 Scenes.Register();
+PlayerPrefs.SetInt("count", 150);
 Application.LoadLevel(0);
-Play(5);
+Play(4.1f);
+Console.WriteLine("coins: " + Find<coins>().countText.GetComponentInChildren<Text>().text);
 
-void Play(float seconds)
+Tap(() => Find<SocailManager>().gotoLevel("newShop"));
+Tap(() => Find<SelectionManager>().moveRight());
+Console.WriteLine("vehicle: " + SelectionManager.carIndex);
+Tap(() => Find<ColorManager>().ChangeColorNow(3));
+Tap(() => Find<ColorManager>().applyVinals(2));
+Console.WriteLine("colour: " + VinalManager.SELECTED_COLOR.r + ", vinyl: " + VinalManager.SELECTED_VINAL);
+Tap(() => Find<SelectionManager>().vehiclesSelection());
+Tap(() => Find<modeManager>().careerMode());
+var open = Find<LevelLockManager>().buttons.Where(b => b.GetComponent<Button>().interactable);
+Console.WriteLine("open levels: 1 " + string.Join(" ", open.Select(b => b.name)));
+Tap(() => Find<LevelLockManager>().startLevel(0));
+while (Application.loadedLevelName == "loading")
 {
-    for (int n = (int)(seconds / 0.02f); n > 0; n--)
+    Console.WriteLine("loading: " + Find<LoadingManager>().loadingImage.fillAmount.ToString("0.0"));
+    Play(0.02f);
+}
+
+static T Find<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
+
+static void Tap(Action handler)
+{
+    handler();
+    Play(0.04f);
+}
+
+static void Play(float seconds)
+{
+    for (int n = (int)Math.Round(seconds / 0.02f); n > 0; n--)
     {
         string before = Application.loadedLevelName;
         Engine.Frame();
         if (Application.loadedLevelName != before)
-            System.Console.WriteLine("== scene: " + Application.loadedLevelName);
+            Console.WriteLine("== scene: " + Application.loadedLevelName);
     }
 }

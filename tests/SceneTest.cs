@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -20,5 +22,23 @@ public abstract class SceneTest
         Engine.Frame();
     }
 
-    protected static T Find<T>() where T : Component => Object.FindObjectOfType<T>();
+    protected static T Find<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
+
+    /// <summary>What the game logs while the action runs.</summary>
+    protected static string Log(Action action)
+    {
+        var old = Console.Out;
+        var log = new StringWriter();
+        Console.SetOut(log);
+        try { action(); }
+        finally { Console.SetOut(old); }
+        return log.ToString();
+    }
+
+    /// <summary>Asserts that of all only the one at index is active.</summary>
+    protected static void ShowsOnly(GameObject[] all, int index)
+    {
+        for (int i = 0; i < all.Length; i++)
+            Assert.Equal(i == index, all[i].activeSelf);
+    }
 }
