@@ -20,13 +20,33 @@ Tap(() => Find<ColorManager>().applyVinals(2));
 Console.WriteLine("colour: " + VinalManager.SELECTED_COLOR.r + ", vinyl: " + VinalManager.SELECTED_VINAL);
 Tap(() => Find<SelectionManager>().vehiclesSelection());
 Tap(() => Find<modeManager>().careerMode());
-var open = Find<LevelLockManager>().buttons.Where(b => b.GetComponent<Button>().interactable);
-Console.WriteLine("open levels: 1 " + string.Join(" ", open.Select(b => b.name)));
+ShowOpenLevels();
 Tap(() => Find<LevelLockManager>().startLevel(0));
 while (Application.loadedLevelName == "loading")
 {
     Console.WriteLine("loading: " + Find<LoadingManager>().loadingImage.fillAmount.ToString("0.0"));
     Play(0.02f);
+}
+Play(0.04f);
+var objective = Find<ObjectiveManager>();
+Console.WriteLine("objective: " + objective.texto.text + " (" + objective.totalDistance.text + ")");
+Tap(() => objective.ok());
+var car = GameObject.FindGameObjectWithTag("Player");
+for (int second = 0; second < 10; second++)
+{
+    car.transform.position = car.transform.position + Vector3.forward * 10;
+    Play(1);
+    Console.WriteLine("distance " + Find<DistanceManager1>().distanceText.text + ", time " + Find<TimeManager>().timerText.text);
+}
+Tap(() => GameObject.FindGameObjectWithTag("Destination").SendMessage("OnTriggerEnter", car.GetComponent<Collider>()));
+Console.WriteLine("level complete: " + Find<GameManager>().levelCompleteMenu.activeSelf);
+Tap(() => Find<GameManager>().nextLevel());
+ShowOpenLevels();
+
+static void ShowOpenLevels()
+{
+    var open = Find<LevelLockManager>().buttons.Where(b => b.GetComponent<Button>().interactable);
+    Console.WriteLine("open levels: 1 " + string.Join(" ", open.Select(b => b.name)));
 }
 
 static T Find<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();

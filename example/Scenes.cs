@@ -13,7 +13,7 @@ public static class Scenes
         Engine.AddScene("select_mode", () => Add<modeManager>("modeManager"));
         Engine.AddScene("levelSelection", LevelSelection);
         Engine.AddScene("loading", Loading);
-        Engine.AddScene("gamePlay", () => { });
+        Engine.AddScene("gamePlay", GamePlay);
     }
 
     static void Splash()
@@ -77,6 +77,119 @@ public static class Scenes
         var loading = Add<LoadingManager>("LoadingManager");
         loading.LevelName = "gamePlay";
         loading.loadingImage = Add<Image>("loadingImage");
+    }
+
+    /// <summary>Levels 0-9 are the career, 10 free drive. A car starts at the origin, checkpoints stand
+    /// at z 50 and finishes at z 100.</summary>
+    static void GamePlay()
+    {
+        var game = Add<GameManager>("GameManager");
+        game.pauseMenu = Obj("pauseMenu");
+        game.levelFailedMenu = Obj("levelFailedMenu");
+        game.levelCompleteMenu = Obj("levelCompleteMenu");
+        game.coinBar = Obj("coinBar");
+        game.distanceBar = Obj("distanceBar");
+        game.timeBar = Obj("timeBar");
+        game.pauseBtn = Obj("pauseBtn");
+        game.arrow = Add<ArrowManager>("arrow").gameObject;
+        Add<BackToMain>("BackToMain");
+        var cars = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            cars[i] = Obj("car" + i);
+            cars[i].tag = "Player";
+            cars[i].AddComponent<Rigidbody>().mass = 1200 + 100 * i;
+            cars[i].AddComponent<Collider>();
+            cars[i].AddComponent<RCC_CarControllerV3>().maxspeed = 200 + 10 * i;
+        }
+        Add<RCC_Camera>("RCC_Camera");
+        var paint = Add<VinalManager>("VinalManager");
+        paint.CarBodyMateril = new Material { name = "carBody" };
+        paint.vinals = Objs("carVinyl", 6);
+        Add<CarSelection>("CarSelection").cars = cars;
+        Add<CarParameterHandler>("CarParameterHandler").cars = cars;
+
+        var place = Add<PlayerPositionManager>("PlayerPositionManager");
+        place.cars = cars;
+        place.maps = Objs("map", 11);
+        place.levelItems = new GameObject[11];
+        place.playerPositions = new GameObject[11];
+        var route = new GameObject[11][];
+        for (int i = 0; i < 11; i++)
+        {
+            place.levelItems[i] = Obj("levelItems" + i, active: false);
+            place.playerPositions[i] = Obj("start" + i);
+            place.playerPositions[i].transform.position = new Vector3(i, 0, 0);
+            place.playerPositions[i].transform.rotation = Quaternion.Euler(0, 10 * i, 0);
+            route[i] = i < 10 ? Route(place.levelItems[i], i >= 2) : null;
+        }
+        LevelItems(place.levelItems);
+
+        var distance = Add<DistanceManager1>("DistanceManager1");
+        distance.cars = cars;
+        distance.distanceText = Add<Text>("distanceText", game.distanceBar);
+        distance.leveloneFinish = route[0][0];
+        distance.leveltwoFinish = route[1][0];
+        distance.level3finish = route[2];
+        distance.level4finish = route[3];
+        distance.level5finish = route[4];
+        distance.level6finish = route[5];
+        distance.level7finish = route[6];
+        distance.level8finish = route[7];
+        distance.level9finish = route[8];
+        distance.level10finish = route[9];
+
+        var timer = Add<TimeManager>("TimeManager");
+        timer.timerText = Add<Text>("timerText", game.timeBar);
+        timer.times = new float[10];
+        timer.mGameManager = game;
+        var objective = Add<ObjectiveManager>("ObjectiveManager");
+        objective.canvs = Obj("objectivePanel");
+        objective.texto = Add<Text>("objectiveText", objective.canvs);
+        objective.totalDistance = Add<Text>("objectiveDistance", objective.canvs);
+        objective.text = new string[10];
+        objective.disText = new string[10];
+        for (int i = 0; i < 10; i++)
+        {
+            timer.times[i] = 120 + 15 * i;
+            objective.text[i] = "Level " + (i + 1) + ": reach the finish";
+            objective.disText[i] = "100 m";
+        }
+    }
+
+    /// <summary>The level's targets in order: on levels 2-9 a checkpoint under its own parent, then the
+    /// finish, which shows once the checkpoint is passed.</summary>
+    static GameObject[] Route(GameObject items, bool checkpoint)
+    {
+        var finish = Obj("finish", items, !checkpoint);
+        finish.tag = "Destination";
+        finish.transform.position = new Vector3(0, 0, 100);
+        finish.AddComponent<DestinationManager>().Tag = "Player";
+        if (!checkpoint)
+            return new[] { finish };
+        var mid = Add<MidDestination>("checkpoint", Obj("checkpointHolder", items));
+        mid.tag = "Destination";
+        mid.transform.position = new Vector3(0, 0, 50);
+        mid.gameObject.AddComponent<MapMarker>();
+        mid.nextDestination = finish;
+        return new[] { mid.gameObject, finish };
+    }
+
+    /// <summary>The missions that some levels add to their route.</summary>
+    static void LevelItems(GameObject[] items)
+    {
+        Add<BoxHid>("box", items[0]).gameObject.AddComponent<Collider>();
+        var cam = Obj("finishCam", items[0]);
+        cam.AddComponent<Animator>().enabled = false;
+        Add<finishCamera>("finishCamera", items[0]).cam = cam;
+        Add<waterFailedMission>("water", items[1]);
+        Add<levelObjects>("cargo", items[2]);
+        Obj("terrain", items[2]).tag = "terrain";
+        for (int i = 0; i < 10; i++)
+            Add<coinDestinationMission>("missionCoin" + i, items[4]).gameObject.AddComponent<MapMarker>();
+        var lion = Add<coinDestinationMission>("lion", items[5]);
+        lion.tag = "lion";
+        lion.gameObject.AddComponent<Animation>();
     }
 
     /// <summary>Buttons, each with two children: a label and its lock overlay.</summary>

@@ -11,12 +11,13 @@ public class CarSelection : MonoBehaviour {
 	// Use this for initialization
 
 	void Start () {
+		mPlayerPositionManager = FindObjectOfType<PlayerPositionManager> ();
+		mRCC_Camera = FindObjectOfType<RCC_Camera> ();
+		mDistanceManager1 = FindObjectOfType<DistanceManager1> ();
 		// A missing preference reads as 0, so the first car is the default. Any other value leaves
 		// the references unset.
 		switch (PlayerPrefs.GetInt ("selectedVehicle")) {
 		case 0:
-			// These three fields are never assigned in the code shown. They must be set before
-			// Start runs.
 			mPlayerPositionManager.playerHolder = cars [0];
 			mRCC_Camera.playerCar = cars [0].transform;
 			mDistanceManager1.car = cars [0];
