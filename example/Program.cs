@@ -36,6 +36,11 @@ for (int second = 0; second < 10; second++)
 {
     car.transform.position = car.transform.position + Vector3.forward * 10;
     Play(1);
+    if (second == 4)
+    {
+        Tap(() => GameObject.Find("coin0").SendMessage("OnTriggerEnter", car.GetComponent<Collider>()));
+        Console.WriteLine("coin picked up, coins: " + Find<GameManager>().coinBar.GetComponentInChildren<Text>().text);
+    }
     Console.WriteLine("distance " + Find<DistanceManager1>().distanceText.text + ", time " + Find<TimeManager>().timerText.text);
 }
 Tap(() => GameObject.FindGameObjectWithTag("Destination").SendMessage("OnTriggerEnter", car.GetComponent<Collider>()));

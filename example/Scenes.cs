@@ -101,6 +101,9 @@ public static class Scenes
             cars[i].AddComponent<Rigidbody>().mass = 1200 + 100 * i;
             cars[i].AddComponent<Collider>();
             cars[i].AddComponent<RCC_CarControllerV3>().maxspeed = 200 + 10 * i;
+            var bar = cars[i].AddComponent<TSAntiRollBar>();
+            bar.wheel1 = Add<TSSimpleCar_Wheel>("wheelLeft", cars[i]);
+            bar.wheel2 = Add<TSSimpleCar_Wheel>("wheelRight", cars[i]);
         }
         Add<RCC_Camera>("RCC_Camera");
         var paint = Add<VinalManager>("VinalManager");
@@ -155,6 +158,40 @@ public static class Scenes
             objective.text[i] = "Level " + (i + 1) + ": reach the finish";
             objective.disText[i] = "100 m";
         }
+        Extras(game, cars[0]);
+    }
+
+    /// <summary>Coins, steering modes, the army count of level 7, a pedestrian and the scenery.</summary>
+    static void Extras(GameManager game, GameObject car)
+    {
+        Add<Text>("coinsText", game.coinBar);
+        for (int i = 0; i < 3; i++)
+        {
+            var coin = Add<CoinCollect>(i < 2 ? "coin" + i : "plainCoin");
+            coin.totalcoins = game.coinBar;
+            coin.gameObject.AddComponent<Collider>();
+            if (i < 2)
+                coin.tag = "coin";
+        }
+        Add<controlManager>("controlManager");
+        var heli = Obj("helicopter");
+        heli.transform.position = new Vector3(20, 30, 40);
+        var army = Add<distanceManager>("distanceManager");
+        army.car = car;
+        army.heli = heli;
+        army.arrow = game.arrow;
+        army.text = Add<Text>("armyDistance");
+        army.ArmyBegText = Add<Text>("ArmyBegText", Obj("armyBegPanel", active: false));
+        var walker = Obj("pedestrian");
+        walker.AddComponent<Rigidbody>();
+        walker.AddComponent<Animator>();
+        walker.AddComponent<TSTrafficAI>();
+        walker.AddComponent<PedestrianController>();
+        Add<starRotate>("star");
+        Add<ObjectRotation>("windmill");
+        Add<directionArrow>("directionArrow");
+        Add<FallFromSky>("supplyDrop").helicopter = heli;
+        Add<ArrowShowHide>("ArrowShowHide").arrows = new[] { Obj("arrow0"), Obj("arrow1"), Obj("arrow2") };
     }
 
     /// <summary>The level's targets in order: on levels 2-9 a checkpoint under its own parent, then the

@@ -1,4 +1,3 @@
-using System;
 using UnityEngine;
 using UnityEngine.Advertisements;
 using UnityEngine.UI;
@@ -119,8 +118,8 @@ public class GarageTests : SceneTest
     static double YawAfterFrame(Transform holder)
     {
         Engine.Frame();
-        var facing = holder.rotation * Vector3.forward;
+        double yaw = Yaw(holder);
         holder.rotation = Quaternion.identity;
-        return Math.Atan2(facing.x, facing.z) * 180 / Math.PI;
+        return yaw;
     }
 }

@@ -122,8 +122,7 @@ public class LevelTests : SceneTest
         Assert.Same(finish, arrow.FinishLine);
         arrow.transform.position = new Vector3(100, 0, 0);
         Engine.Frame();
-        var facing = arrow.transform.rotation * Vector3.forward;
-        Assert.Equal((-0.707f, 0.707f), ((float)System.Math.Round(facing.x, 3), (float)System.Math.Round(facing.z, 3)));
+        Assert.Equal(-45, Yaw(arrow.transform), 3);
     }
 
     [Fact]
@@ -205,5 +204,97 @@ public class LevelTests : SceneTest
         Find<BackToMain>().back_to_main();
         Engine.Frame();
         Assert.Equal("startMenu", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void TaggedCoinsAddFiftyEachToTheSavedTotal()
+    {
+        PlayerPrefs.SetInt("count", 100);
+        Drive(0);
+        Touch("coin0", Car);
+        Touch("coin1", Car);
+        Touch("plainCoin", Car);
+        Engine.Frame();
+        Assert.Equal(200, PlayerPrefs.GetInt("count"));
+        Assert.True(GameObject.Find("coin0") == null && GameObject.Find("plainCoin"));
+        Assert.Equal("200", Game.coinBar.GetComponentInChildren<Text>().text);
+    }
+
+    [Fact]
+    public void SteeringModesSetTheCarControllerSettings()
+    {
+        Level(0);
+        var settings = RCC_Settings.instance;
+        Assert.False(settings.useSteeringWheelForSteering);
+        var controls = Find<controlManager>();
+        controls.stairing();
+        Assert.Equal((true, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
+        controls.arrows();
+        Assert.Equal((false, false), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
+        controls.tilt();
+        Assert.Equal((false, true), (settings.useSteeringWheelForSteering, settings.useAccelerometerForSteering));
+    }
+
+    [Fact]
+    public void ArmyCountShowsOnLevelSevenUntilTwenty()
+    {
+        Drive(7);
+        var text = Find<distanceManager>().ArmyBegText;
+        Touch("checkpoint", Car);
+        Engine.Frame();
+        Assert.Equal((true, "1"), (text.transform.parent.gameObject.activeSelf, text.text));
+        Find<DistanceManager1>().countFor8 = 20;
+        Engine.Frame();
+        Assert.False(text.transform.parent.gameObject.activeSelf);
+        Drive(6);
+        Assert.False(Find<distanceManager>().ArmyBegText.transform.parent.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void PedestrianAnimatesFromTheTrafficAI()
+    {
+        Drive(0);
+        var ai = Find<PedestrianController>().GetComponent<TSTrafficAI>();
+        var animator = ai.GetComponent<Animator>();
+        ai.GetComponent<Rigidbody>().velocity = new Vector3(1, 0, 3);
+        (ai.throttle, ai.brake, ai.steering) = (0.8f, 0.3f, 1);
+        Engine.Frame();
+        Assert.Equal(0.5f, animator.GetFloat("Speed"), 4);
+        Assert.Equal((45f, 3f), (animator.GetFloat("Direction"), ai.currentSpeed));
+        Assert.Equal(RigidbodyConstraints.FreezeRotation, ai.GetComponent<Rigidbody>().constraints);
+        ai.brake = 0.9f;
+        Engine.Frame();
+        Assert.Equal(0, animator.GetFloat("Speed"));
+    }
+
+    [Fact]
+    public void AntiRollBarPushesTheWheelsApart()
+    {
+        Drive(0);
+        var bar = Find<TSAntiRollBar>();
+        (bar.wheel1.compression, bar.wheel2.compression) = (0.3f, 0.2f);
+        Engine.Frame();
+        Assert.Equal(600, bar.wheel1.AntiRollBarForce, 1);
+        Assert.Equal(-bar.wheel1.AntiRollBarForce, bar.wheel2.AntiRollBarForce);
+    }
+
+    [Fact]
+    public void SceneryTurnsHidesAndDrops()
+    {
+        Drive(0);
+        var star = GameObject.Find("star").transform;
+        var windmill = GameObject.Find("windmill").transform;
+        double starYaw = Yaw(star), windmillYaw = Yaw(windmill);
+        Engine.Frame(1);
+        Assert.Equal(starYaw + 90, Yaw(star), 3);
+        Assert.Equal(windmillYaw + 90, Yaw(windmill), 3);
+        Touch("star", Car);
+        Assert.False(star.gameObject.activeSelf);
+        Assert.Equal(GameObject.Find("helicopter").transform.position, GameObject.Find("supplyDrop").transform.position);
+        Assert.True(GameObject.Find("arrow0") == null && GameObject.Find("arrow1") == null && GameObject.Find("arrow2") == null);
+        Engine.Run(3.8f);
+        Assert.True(GameObject.Find("directionArrow"));
+        Engine.Run(0.3f);
+        Assert.True(GameObject.Find("directionArrow") == null);
     }
 }

@@ -35,6 +35,13 @@ public abstract class SceneTest
         return log.ToString();
     }
 
+    /// <summary>The turn about Y in degrees.</summary>
+    protected static double Yaw(Transform t)
+    {
+        var facing = t.rotation * Vector3.forward;
+        return Math.Atan2(facing.x, facing.z) * 180 / Math.PI;
+    }
+
     /// <summary>Asserts that of all only the one at index is active.</summary>
     protected static void ShowsOnly(GameObject[] all, int index)
     {
