@@ -19,13 +19,10 @@ public class GarageTests : SceneTest
         Assert.Equal(0, SelectionManager.carIndex);
         shop.moveRight();
         ShowsOnly(shop.vehicles, 1);
-        shop.vehiclesSelection();
-        Engine.Frame();
-        Assert.Equal(("select_mode", 1), (Application.loadedLevelName, PlayerPrefs.GetInt("selectedVehicle")));
+        AssertLoads("select_mode", () => shop.vehiclesSelection());
+        Assert.Equal(1, PlayerPrefs.GetInt("selectedVehicle"));
         Open("newShop");
-        Find<SelectionManager>().backToMain();
-        Engine.Frame();
-        Assert.Equal("startMenu", Application.loadedLevelName);
+        AssertLoads("startMenu", () => Find<SelectionManager>().backToMain());
     }
 
     [Fact]

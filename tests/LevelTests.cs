@@ -78,9 +78,7 @@ public class LevelTests : SceneTest
         Assert.Equal((false, 1f), (objective.canvs.activeSelf, Time.timeScale));
         Level(10);
         Assert.Equal((false, 1f), (Find<ObjectiveManager>().canvs.activeSelf, Time.timeScale));
-        Find<ObjectiveManager>().menuBtnfn();
-        Engine.Frame();
-        Assert.Equal("startMenu", Application.loadedLevelName);
+        AssertLoads("startMenu", () => Find<ObjectiveManager>().menuBtnfn());
     }
 
     [Fact]
@@ -190,20 +188,15 @@ public class LevelTests : SceneTest
         Engine.Frame();
         Assert.True(!before && Application.loadedLevelName == "gamePlay");
         Engine.Frame();
-        Game.nextLevel();
-        Engine.Frame();
-        Assert.Equal((1, 4, "levelSelection"), (PlayerPrefs.GetInt("levelFive"), PlayerPositionManager.currentLevel, Application.loadedLevelName));
+        AssertLoads("levelSelection", () => Game.nextLevel());
+        Assert.Equal((1, 4), (PlayerPrefs.GetInt("levelFive"), PlayerPositionManager.currentLevel));
         Drive(9);
         Game.nextLevel();
         Assert.Equal((0, 10), (PlayerPrefs.GetInt("levelTen"), PlayerPositionManager.currentLevel));
         Drive(9);
-        Game.backToMain();
-        Engine.Frame();
-        Assert.Equal("startMenu", Application.loadedLevelName);
+        AssertLoads("startMenu", () => Game.backToMain());
         Drive(9);
-        Find<BackToMain>().back_to_main();
-        Engine.Frame();
-        Assert.Equal("startMenu", Application.loadedLevelName);
+        AssertLoads("startMenu", () => Find<BackToMain>().back_to_main());
     }
 
     [Fact]

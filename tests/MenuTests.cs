@@ -49,27 +49,20 @@ public class MenuTests : SceneTest
         string log = Log(() => { social.openThisLink("https://example.org/game"); social.quitGame(); });
         Assert.Contains("OpenURL: https://example.org/game", log);
         Assert.Contains("Application.Quit", log);
-        social.gotoLevel("any");
+        AssertLoads("newShop", () => social.gotoLevel("any"));
         Assert.True(social.loadingImg.activeSelf);
-        Engine.Frame();
-        Assert.Equal("newShop", Application.loadedLevelName);
     }
 
     [Fact]
     public void ModeChoosesCareerFreeDriveOrMain()
     {
         Open("select_mode");
-        Find<modeManager>().careerMode();
-        Engine.Frame();
-        Assert.Equal("levelSelection", Application.loadedLevelName);
+        AssertLoads("levelSelection", () => Find<modeManager>().careerMode());
         Open("select_mode");
-        Find<modeManager>().freeMode();
-        Engine.Frame();
-        Assert.Equal(("loading", 10), (Application.loadedLevelName, PlayerPositionManager.currentLevel));
+        AssertLoads("loading", () => Find<modeManager>().freeMode());
+        Assert.Equal(10, PlayerPositionManager.currentLevel);
         Open("select_mode");
-        Find<modeManager>().backToMain();
-        Engine.Frame();
-        Assert.Equal("startMenu", Application.loadedLevelName);
+        AssertLoads("startMenu", () => Find<modeManager>().backToMain());
     }
 
     [Fact]
@@ -89,13 +82,10 @@ public class MenuTests : SceneTest
         levels.moveRight();
         levels.moveRight();
         Assert.Equal(0.25f, levels.viewSlider.value);
-        levels.startLevel(2);
-        Engine.Frame();
-        Assert.Equal(("loading", 2), (Application.loadedLevelName, PlayerPositionManager.currentLevel));
+        AssertLoads("loading", () => levels.startLevel(2));
+        Assert.Equal(2, PlayerPositionManager.currentLevel);
         Open("levelSelection");
-        Find<LevelLockManager>().backToMain();
-        Engine.Frame();
-        Assert.Equal("select_mode", Application.loadedLevelName);
+        AssertLoads("select_mode", () => Find<LevelLockManager>().backToMain());
     }
 
     [Fact]

@@ -22,6 +22,14 @@ public abstract class SceneTest
         Engine.Frame();
     }
 
+    /// <summary>Taps the handler, as a button does; the scene it asks for is loaded at the end of the frame.</summary>
+    protected static void AssertLoads(string scene, Action tap)
+    {
+        tap();
+        Engine.Frame();
+        Assert.Equal(scene, Application.loadedLevelName);
+    }
+
     protected static T Find<T>() where T : Component => UnityEngine.Object.FindObjectOfType<T>();
 
     /// <summary>What the game logs while the action runs.</summary>
