@@ -103,7 +103,7 @@ namespace UnityEngine
                     routines.Remove(r);
             if (loading != null && loading.allowSceneActivation)
             {
-                Load(loading.scene, "async");
+                Application.LoadLevel(loading.scene);
                 loading.progress = 1;
                 loading.isDone = true;
                 loading = null;

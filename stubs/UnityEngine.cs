@@ -117,7 +117,7 @@ namespace UnityEngine
         internal readonly List<Transform> children = new List<Transform>();
         Transform mParent;
 
-        public Transform parent { get => mParent; set => SetParent(value); }
+        public Transform parent => mParent;
         public int childCount => children.Count;
         public Transform GetChild(int index) => children[index];
 
@@ -143,15 +143,12 @@ namespace UnityEngine
     {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-        public static Vector3 zero => new Vector3(0, 0, 0);
         public static Vector3 forward => new Vector3(0, 0, 1);
-        public static Vector3 up => new Vector3(0, 1, 0);
         public float magnitude => (float)Math.Sqrt(x * x + y * y + z * z);
         public static float Distance(Vector3 a, Vector3 b) => (a - b).magnitude;
         public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
         public static Vector3 operator -(Vector3 a, Vector3 b) => new Vector3(a.x - b.x, a.y - b.y, a.z - b.z);
         public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-        public static Vector3 operator *(float d, Vector3 a) => a * d;
     }
 
     public struct Quaternion
@@ -240,7 +237,7 @@ namespace UnityEngine
 
     public class AsyncOperation
     {
-        internal int scene;
+        internal string scene;
         public bool allowSceneActivation = true;
         public float progress { get; internal set; }
         public bool isDone { get; internal set; }
@@ -256,7 +253,7 @@ namespace UnityEngine
         public static void LoadLevel(int index) => Engine.Load(index, index.ToString());
 
         /// <summary>Progress rises each frame up to 0.9 while activation is held back.</summary>
-        public static AsyncOperation LoadLevelAsync(string name) => Engine.loading = new AsyncOperation { scene = Engine.SceneIndex(name) };
+        public static AsyncOperation LoadLevelAsync(string name) => Engine.loading = new AsyncOperation { scene = name };
 
         public static void OpenURL(string url) => Debug.Log("Application.OpenURL: " + url);
         public static void Quit() => Debug.Log("Application.Quit");
