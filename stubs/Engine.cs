@@ -59,6 +59,7 @@ namespace UnityEngine
                 if (due.owner) Call(due.owner, due.method);
             }
             StepRoutines();
+            StepLoading();
             EndOfFrame();
         }
 
@@ -101,15 +102,22 @@ namespace UnityEngine
             foreach (var r in routines.ToList())
                 if (!r.owner || !(r.routine.Current is AsyncOperation op && !op.isDone) && !r.routine.MoveNext())
                     routines.Remove(r);
-            if (loading != null && loading.allowSceneActivation)
+        }
+
+        /// <summary>An async load rises up to 0.9 while held back; once allowed, the scene loads at the end of the frame.</summary>
+        static void StepLoading()
+        {
+            if (loading == null)
+                return;
+            if (!loading.allowSceneActivation)
             {
-                Application.LoadLevel(loading.scene);
-                loading.progress = 1;
-                loading.isDone = true;
-                loading = null;
-            }
-            else if (loading != null)
                 loading.progress = Math.Min(0.9f, loading.progress + 0.1f);
+                return;
+            }
+            Application.LoadLevel(loading.scene);
+            loading.progress = 1;
+            loading.isDone = true;
+            loading = null;
         }
 
         /// <summary>Calls a lifecycle or message method by name, public or not, with value where it takes one.</summary>
