@@ -80,11 +80,9 @@ public class CamRoationManager : MonoBehaviour {
 	}
 
 	void rotateLeft(){
-		// rotation.y is a quaternion component, not an angle. Rotate adds this value in degrees on
-		// top of the current rotation.
-		camHolder.transform.Rotate (0, camHolder.transform.rotation.y - rotationFactor, 0);
+		camHolder.transform.Rotate (0, -rotationFactor, 0);
 	}
 	void rotateRight(){
-		camHolder.transform.Rotate (0, camHolder.transform.rotation.y + rotationFactor, 0);
+		camHolder.transform.Rotate (0, rotationFactor, 0);
 	}
 }

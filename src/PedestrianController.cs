@@ -30,8 +30,8 @@ public class PedestrianController : MonoBehaviour
 	
     void UpdateSpeed(out float carSpeed)
     {
-        // Reports world-space z velocity as speed.
-        carSpeed = body.velocity.z;
+        // Reports the velocity along the walker's own forward (local z) as speed.
+        carSpeed = transform.InverseTransformDirection(body.velocity).z;
     }
 
     void OnAIUpdate(float steering, float brake, float throttle, bool isUpSideDown)

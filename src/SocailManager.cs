@@ -27,7 +27,7 @@ public class SocailManager : MonoBehaviour
     {
         // Shown before the load so it stays on screen until the next scene replaces this one.
         loadingImg.SetActive(true);
-        Application.LoadLevel("newShop");
+        Application.LoadLevel(levelName);
     }
 
     public void quitGame()

@@ -12,6 +12,7 @@ public class coinDestinationMission : MonoBehaviour
     /// Static, so every coin adds to one shared count; level 4 resets it in each instance's Start.
     /// </summary>
     static int coinPicked;
+    bool picked;
     private void Awake()
     {
         mGameManager = FindObjectOfType<GameManager>();
@@ -66,7 +67,10 @@ public class coinDestinationMission : MonoBehaviour
 
     private void OnTriggerEnter(Collider col)
     {
-        if (PlayerPositionManager.currentLevel==4) {
+        if (!col.CompareTag("Player"))
+            return;
+        if (PlayerPositionManager.currentLevel==4 && !picked) {
+            picked = true;
             coinPicked++;
             Debug.Log("coinPicked" + coinPicked);
         }

@@ -130,6 +130,7 @@ namespace UnityEngine
 
         public void Rotate(float x, float y, float z) => rotation = rotation * Quaternion.Euler(x, y, z);
         public void Rotate(Vector3 eulers) => Rotate(eulers.x, eulers.y, eulers.z);
+        public Vector3 InverseTransformDirection(Vector3 direction) => new Quaternion(-rotation.x, -rotation.y, -rotation.z, rotation.w) * direction;
         public void LookAt(Transform target) => rotation = Quaternion.LookRotation(target.position - position);
     }
 

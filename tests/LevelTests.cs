@@ -147,6 +147,10 @@ public class LevelTests : SceneTest
         Drive(4);
         for (int i = 0; i < 9; i++)
             Touch("missionCoin" + i, Car);
+        Touch("missionCoin0", Car);
+        var traffic = new GameObject("traffic");
+        traffic.AddComponent<Collider>();
+        Touch("missionCoin9", traffic);
         Engine.Run(3);
         Assert.False(Game.levelCompleteMenu.activeSelf);
         Touch("missionCoin9", Car);
@@ -249,11 +253,13 @@ public class LevelTests : SceneTest
         Drive(0);
         var ai = Find<PedestrianController>().GetComponent<TSTrafficAI>();
         var animator = ai.GetComponent<Animator>();
-        ai.GetComponent<Rigidbody>().velocity = new Vector3(1, 0, 3);
+        ai.transform.rotation = Quaternion.Euler(0, 90, 0);
+        ai.GetComponent<Rigidbody>().velocity = new Vector3(3, 0, 1);
         (ai.throttle, ai.brake, ai.steering) = (0.8f, 0.3f, 1);
         Engine.Frame();
         Assert.Equal(0.5f, animator.GetFloat("Speed"), 4);
-        Assert.Equal((45f, 3f), (animator.GetFloat("Direction"), ai.currentSpeed));
+        Assert.Equal(45f, animator.GetFloat("Direction"));
+        Assert.Equal(3, ai.currentSpeed, 4);
         Assert.Equal(RigidbodyConstraints.FreezeRotation, ai.GetComponent<Rigidbody>().constraints);
         ai.brake = 0.9f;
         Engine.Frame();

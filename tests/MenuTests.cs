@@ -49,8 +49,10 @@ public class MenuTests : SceneTest
         string log = Log(() => { social.openThisLink("https://example.org/game"); social.quitGame(); });
         Assert.Contains("OpenURL: https://example.org/game", log);
         Assert.Contains("Application.Quit", log);
-        AssertLoads("newShop", () => social.gotoLevel("any"));
+        AssertLoads("newShop", () => social.gotoLevel("newShop"));
         Assert.True(social.loadingImg.activeSelf);
+        Open("startMenu");
+        AssertLoads("select_mode", () => Find<SocailManager>().gotoLevel("select_mode"));
     }
 
     [Fact]
