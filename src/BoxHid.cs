@@ -7,7 +7,7 @@ public class BoxHid : MonoBehaviour {
 		mGameManager = FindObjectOfType<GameManager> ();
 	}
 	/// <summary>
-	/// Not called by anything shown here; the method name must stay as it is for any Invoke that
+	/// Not called by anything here; the method name must stay as it is for any Invoke that
 	/// uses it.
 	/// </summary>
 	void leveFailed(){

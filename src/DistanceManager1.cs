@@ -3,9 +3,6 @@ using UnityEngine.UI;
 
 public class DistanceManager1 : MonoBehaviour
 {
-    /// <summary>
-    /// Do not assign more cars than needed. All three are used for levels after CarSelection.
-    /// </summary>
     private int distnce;
     public GameObject car;
     public GameObject leveloneFinish;
@@ -18,6 +15,9 @@ public class DistanceManager1 : MonoBehaviour
     public GameObject[] level8finish;
     public GameObject[] level9finish;
     public GameObject[] level10finish;
+    /// <summary>
+    /// Do not assign more cars than needed. All three are used for levels after CarSelection.
+    /// </summary>
     public GameObject[] cars;
     /// <summary>
     /// Counters for each level, counting checkpoints already passed. Each one is an index into that

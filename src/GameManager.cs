@@ -12,7 +12,7 @@ public class GameManager : MonoBehaviour
     public GameObject arrow;
     Kaizen ads;
     /// <summary>
-    /// Never read in the code shown.
+    /// Never read.
     /// </summary>
     float time = 180;
     // Use this for initialization
