@@ -88,8 +88,7 @@ public class DistanceManager1 : MonoBehaviour
         {
             float distance = Vector3.Distance(car.transform.position, targetDestination.transform.position);
             // Rounds up, so 12.1 metres shows as "13/m".
-            int floor = Mathf.CeilToInt(distance);
-            distanceText.text = floor.ToString() + "/m";
+            distanceText.text = Mathf.CeilToInt(distance).ToString() + "/m";
         }
     }
 

@@ -3,15 +3,15 @@ using UnityEngine;
 public class MidDestination : MonoBehaviour {
 	public GameObject nextDestination;
 	ArrowManager mArrowManager;
-	DistanceManager1 mdistanceManager;
+	DistanceManager1 mDistanceManager1;
 	// Use this for initialization
 	void Start () {
 		mArrowManager = FindObjectOfType<ArrowManager> ();
-		mdistanceManager = FindObjectOfType<DistanceManager1> ();
+		mDistanceManager1 = FindObjectOfType<DistanceManager1> ();
 	}
 	void OnTriggerEnter(Collider car){
 		if (car.transform.CompareTag ("Player")) {
-			mdistanceManager.UpdateTargetDestination ();
+			mDistanceManager1.UpdateTargetDestination ();
 			// Show and point at the next target before the parent object is destroyed.
 			nextDestination.SetActive (true);
 			this.transform.GetComponent<MapMarker> ().isActive = false;
@@ -24,7 +24,7 @@ public class MidDestination : MonoBehaviour {
 	}
 	void OnCollisionEnter(Collision car){
 		if (car.transform.CompareTag ("Player")) {
-			mdistanceManager.UpdateTargetDestination ();
+			mDistanceManager1.UpdateTargetDestination ();
 			
 			nextDestination.SetActive (true);
 			this.transform.GetComponent<MapMarker> ().isActive = false;

@@ -42,13 +42,13 @@ public class TimeManager : MonoBehaviour
             // Example: startTime 75.4 gives minutes 1 and seconds 15.4, shown as "00:01:15".
             var minutes = Mathf.Floor(startTime / 60);
             var seconds = startTime % 60;
-            var fraction = Mathf.Round(seconds * 1);
+            var roundedSeconds = Mathf.Round(seconds);
 
             if (PlayerPositionManager.currentLevel != 10)
             {
 
 
-                timerText.text = "00:" + string.Format("{0:00}:{1:00}", minutes, fraction);
+                timerText.text = "00:" + string.Format("{0:00}:{1:00}", minutes, roundedSeconds);
             }
 
             if (startTime <= 0 && PlayerPositionManager.currentLevel != 10)
